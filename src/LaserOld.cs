@@ -1,0 +1,17 @@
+using UnityEngine;
+	
+public class LaserOld : MonoBehaviour {
+	
+	void Start () {
+		InvokeRepeating("Appear",0.05F,0);
+	}
+	
+	/// <summary>
+	/// Shows the laser mesh 0.05 seconds after start.
+	/// </summary>
+	void Appear()
+	{
+		transform.GetComponent<Renderer>().enabled = true;
+	}
+	
+}

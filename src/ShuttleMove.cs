@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ShuttleMove : MonoBehaviour {
+
+	public float MoveSpeed = 100f;
+
+	private Vector3 targetPosition;
+	
+	void Start () {
+		targetPosition = new Vector3(700f,-150f,-1000f);
+		
+	}
+	
+	void Update () {
+	
+		// Target z is -1000; once z passes -1005 the shuttle stops moving and the game ends.
+		if (transform.position.z > -1005)
+		{
+			GameManager GetSC = FindObjectOfType(typeof(GameManager)) as GameManager;
+			GetSC.GameOver();
+
+			Destroy (gameObject,5f);
+		} 
+		else
+		{
+			transform.position = Vector3.MoveTowards (transform.position, targetPosition, Time.deltaTime * MoveSpeed);
+		}
+		
+
+	}
+}
