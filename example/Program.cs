@@ -43,6 +43,7 @@ public static class Host
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return true;
 		string arg = w.Length > 1 ? string.Join(" ", w.Skip(1)) : "";
+		string scene = Engine.CurrentScene;
 		switch (w[0])
 		{
 			case "tap":
@@ -101,6 +102,8 @@ public static class Host
 				Out.WriteLine("unknown command " + w[0]);
 				break;
 		}
+		// A scene that a command loaded gets its first frame, so its screen is drawn.
+		if (Engine.CurrentScene != scene && !Engine.QuitRequested) Engine.Step();
 		if (Engine.MissingScene != null && Engine.MissingScene != reportedMissing)
 		{
 			reportedMissing = Engine.MissingScene;

@@ -131,7 +131,8 @@ public static class Scenes
 		Slider volume = UiObj("vSlider").AddComponent<Slider>();
 		volume.maxValue = 10;
 		volume.onValueChanged.AddListener(v => touch.vSlider_Change());
-		foreach (MonoBehaviour c in setup.GetComponents<MonoBehaviour>()) Ui(c);
+		Ui(setup.GetComponent<SetupStart>());
+		Ui(setup.GetComponent<StartGame>());
 		Group("AllUI", "TileText", "S_MusicS", "S_XaxisS", "S_YaxisS", "S_CtypS", "S_SentS", "S_WepType", "U_XWingS", "U_FrigateS", "U_LaserS", "U_HeadSeekS", "U_GoldImage");
 		Group("S_MusicS", "vSlider");
 		Group("S_XaxisS", "XReverse_But");
@@ -144,6 +145,8 @@ public static class Scenes
 		Group("U_LaserS", "LLV");
 		Group("U_HeadSeekS", "HLV");
 		Group("U_GoldImage", "GoldenText");
+		// The settings screen's TouchEvent only works its own rows; the menu's fighter choice is not here.
+		Ui(touch, true);
 		Hide("LoadingText");
 	}
 
