@@ -25,7 +25,6 @@ public static class Host
 	public static TextWriter Out = Console.Out;
 	static readonly List<int> heldFingers = new List<int>();
 	static int stickFinger = -1;
-	static string reportedMissing;
 
 	public static void Start(string scene)
 	{
@@ -101,10 +100,10 @@ public static class Host
 				Out.WriteLine("unknown command " + w[0]);
 				break;
 		}
-		if (Engine.MissingScene != null && Engine.MissingScene != reportedMissing)
+		if (Engine.MissingScene != null)
 		{
-			reportedMissing = Engine.MissingScene;
-			Out.WriteLine("scene '" + reportedMissing + "' is not part of this build");
+			Out.WriteLine("scene '" + Engine.MissingScene + "' is not part of this build");
+			Engine.MissingScene = null;
 		}
 		if (Engine.QuitRequested)
 		{

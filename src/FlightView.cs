@@ -12,6 +12,8 @@ public class FlightView : MonoBehaviour {
 		// Cameras of the fighter models switched off by GameManager are skipped.
 		if(cam.activeInHierarchy){
 			Cameras.Add(cam);
+			// The cameras may come after SwitchDefaultCameras, so each one joins in the current view.
+			cam.GetComponent<Camera>().enabled = Cameras.Count - 1 == indexCamera;
 		}
 	}
 
@@ -27,9 +29,6 @@ public class FlightView : MonoBehaviour {
 	}
 
 	public void SwitchDefaultCameras () {
-		if(Cameras.Count == 0){
-			return;
-		}
 		indexCamera = 0;
 		EnableCurrent();
 	}

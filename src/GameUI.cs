@@ -418,7 +418,7 @@ public class GameUI : MonoBehaviour {
 					if(holeObjects.Length > 0){
 						// Uses the first object tagged Hole. The shown number is the distance
 						// integer-divided by 10, so 157 units shows as 15.
-						int tar=(int)Vector3.Distance(gameObject.transform.position, holeObjects[0].transform.position);
+						int tar=(int)Vector3.Distance(play.transform.position, holeObjects[0].transform.position);
 						tar=tar/10;
 						GUI.Label(new Rect(dis_x, dis_y, dis_w, dis_h)," "+tar);
 						

@@ -28,8 +28,8 @@ namespace UnityEngine
 		class InvokeEntry { public MonoBehaviour target; public string method; public float due, rate; public long order; }
 
 		public static string CurrentScene { get; private set; }
-		/// <summary>The last scene that was asked for and is not part of the build.</summary>
-		public static string MissingScene { get; private set; }
+		/// <summary>The last scene that was asked for and is not part of the build; the host clears it once reported.</summary>
+		public static string MissingScene { get; set; }
 		public static bool QuitRequested { get; set; }
 
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
