@@ -25,7 +25,6 @@ public static class Host
 	public static TextWriter Out = Console.Out;
 	static readonly List<int> heldFingers = new List<int>();
 	static int stickFinger = -1;
-	static string reportedMissing;
 
 	public static void Start(string scene)
 	{
@@ -104,10 +103,10 @@ public static class Host
 		}
 		// A scene that a command loaded gets its first frame, so its screen is drawn.
 		if (Engine.CurrentScene != scene && !Engine.QuitRequested) Engine.Step();
-		if (Engine.MissingScene != null && Engine.MissingScene != reportedMissing)
+		if (Engine.MissingScene != null)
 		{
-			reportedMissing = Engine.MissingScene;
-			Out.WriteLine("scene '" + reportedMissing + "' is not part of this build");
+			Out.WriteLine("scene '" + Engine.MissingScene + "' is not part of this build");
+			Engine.MissingScene = null;
 		}
 		if (Engine.QuitRequested)
 		{
