@@ -181,7 +181,7 @@ public static class Host
 				.OrderBy(e => Vector3.Distance(e.transform.position, t.position)).Take(4))
 			{
 				Vector3 local = Quaternion.Inverse(t.rotation) * (e.transform.position - t.position);
-				Out.WriteLine("  target " + e.name + " distance " + local.magnitude.ToString("0") + " ahead/right/up " + local);
+				Out.WriteLine("  target " + e.name + " distance " + local.magnitude.ToString("0") + " right/up/ahead " + local);
 			}
 		}
 		GameUI hud = (GameUI)UnityEngine.Object.FindObjectOfType(typeof(GameUI));

@@ -215,6 +215,7 @@ public static class Scenes
 		GameObject laser = Obj("LaserLauncher", player.transform, typeof(WeaponLauncher));
 		laser.transform.localPosition = new Vector3(0, 0, 8);
 		laser.GetComponent<WeaponLauncher>().Missile = p.Shot("Laser", new[] { "Enemy", "Hole" }, 50, 600, true);
+		laser.GetComponent<WeaponLauncher>().Icon = new Sprite("LaserIcon");
 		GameObject missile = Obj("MissileLauncher", player.transform, typeof(WeaponLauncher));
 		missile.transform.localPosition = new Vector3(0, -2, 8);
 		WeaponLauncher ml = missile.GetComponent<WeaponLauncher>();
@@ -222,6 +223,7 @@ public static class Scenes
 		ml.AmmoMax = ml.Ammo = 4;
 		ml.FireRate = 1;
 		ml.ReloadTime = 5;
+		ml.Icon = new Sprite("MissileIcon");
 
 		GameObject external = Obj("ExternalCamera", null, typeof(Camera), typeof(AudioListener));
 		external.GetComponent<Camera>().enabled = false;
@@ -253,6 +255,7 @@ public static class Scenes
 		gm.starDestroyerHard = p.StarDestroyer(3);
 		gm.starDestroyerSuper = p.StarDestroyer(4);
 		gm.VaderTie = p.Fighter("Vader", false, 600);
+		gm.VaderTie.GetComponent<DamageManager>().showhp = true;
 		gm.TieDefender = p.defender;
 		gm.ShieldG = Engine.MakePrefab(p.Target("ShieldG", "Enemy", 30, 400, true));
 		gm.DeathStar = Engine.MakePrefab(p.Trigger("DeathStar", "DeathStar", null, 300));
@@ -369,6 +372,8 @@ public static class Scenes
 			DamageManager dm = g.GetComponent<DamageManager>();
 			dm.HP = dm.HPmax = hp;
 			dm.Effect = explosion;
+			// The level's own targets show a health bar and fall only to the player's shots.
+			dm.showhp = enemy && tag == "Enemy";
 			foreach (Component c in g.GetComponents<MonoBehaviour>()) Assets(c);
 			return g;
 		}
