@@ -217,7 +217,7 @@ public static class Scenes
 		player.GetComponent<R2d2Sound>().thiscamera = camT["WF"].gameObject;
 		GameObject laser = Obj("LaserLauncher", player.transform, typeof(WeaponLauncher));
 		laser.transform.localPosition = new Vector3(0, 0, 8);
-		laser.GetComponent<WeaponLauncher>().Missile = p.Shot("Laser", new[] { "Enemy", "Hole" }, 50, 600, true);
+		laser.GetComponent<WeaponLauncher>().Missile = p.Shot("Laser", new[] { "Enemy", "Hole" }, 100, 600, true);
 		laser.GetComponent<WeaponLauncher>().Icon = new Sprite("LaserIcon");
 		GameObject missile = Obj("MissileLauncher", player.transform, typeof(WeaponLauncher));
 		missile.transform.localPosition = new Vector3(0, -2, 8);
@@ -347,8 +347,10 @@ public static class Scenes
 				typeof(DamageManager), friend ? typeof(FlightOnDead) : typeof(EnemyDead), typeof(FlightOnHit));
 			g.tag = friend ? "Friend" : "Enemy";
 			g.GetComponent<Collider>().radius = 6;
-			g.GetComponent<FlightSystem>().Speed = 70;
-			g.GetComponent<AIController>().TargetTag = friend ? new[] { "Enemy" } : new[] { "User", "Friend", "Base" };
+			g.GetComponent<FlightSystem>().Speed = 90;
+			AIController ai = g.GetComponent<AIController>();
+			ai.TargetTag = friend ? new[] { "Enemy" } : new[] { "User", "Friend", "Base" };
+			ai.MaxDistance = 8000;
 			DamageManager dm = g.GetComponent<DamageManager>();
 			dm.HP = dm.HPmax = hp;
 			dm.change_hp = !friend;

@@ -84,8 +84,8 @@ public class FlightSystem : MonoBehaviour {
 		}else{
 			rot.z = -axis.x * RollSpeed;
 		}
-		rot.y += turn * TurnSpeed;
-		transform.rotation = transform.rotation * Quaternion.Euler(rot * Time.fixedDeltaTime);
+		// The turn swings the heading about the world's up axis, whatever the roll.
+		transform.rotation = Quaternion.AngleAxis(turn * TurnSpeed * Time.fixedDeltaTime, Vector3.up) * transform.rotation * Quaternion.Euler(rot * Time.fixedDeltaTime);
 
 		Rigidbody rb = GetComponent<Rigidbody>();
 		if(DirectVelocity){

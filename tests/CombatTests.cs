@@ -153,7 +153,7 @@ public class CombatTests
 		Player.transform.position += new Vector3(0, 10000, 0);
 		Play.Do("run 0.1");
 		Assert.Equal(AIState.Patrol, ai.State);
-		tie.transform.position = start + new Vector3(0, 0, 4500);
+		tie.transform.position = start + new Vector3(0, 0, ai.MaxDistance + 500);
 		Player.transform.position = tie.transform.position + new Vector3(0, 0, 300);
 		Play.Do("run 0.1");
 		Assert.Equal(AIState.TurnPosition, ai.State);
