@@ -42,7 +42,7 @@ public static class Host
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return true;
 		string arg = w.Length > 1 ? string.Join(" ", w.Skip(1)) : "";
-		string scene = Engine.CurrentScene;
+		int loads = Engine.SceneLoads;
 		switch (w[0])
 		{
 			case "tap":
@@ -102,7 +102,7 @@ public static class Host
 				break;
 		}
 		// A scene that a command loaded gets its first frame, so its screen is drawn.
-		if (Engine.CurrentScene != scene && !Engine.QuitRequested) Engine.Step();
+		if (Engine.SceneLoads != loads && !Engine.QuitRequested) Engine.Step();
 		if (Engine.MissingScene != null)
 		{
 			Out.WriteLine("scene '" + Engine.MissingScene + "' is not part of this build");

@@ -28,6 +28,8 @@ namespace UnityEngine
 		class InvokeEntry { public MonoBehaviour target; public string method; public float due, rate; public long order; }
 
 		public static string CurrentScene { get; private set; }
+		/// <summary>How many scenes have been loaded so far.</summary>
+		public static int SceneLoads { get; private set; }
 		/// <summary>The last scene that was asked for and is not part of the build; the host clears it once reported.</summary>
 		public static string MissingScene { get; set; }
 		public static bool QuitRequested { get; set; }
@@ -71,6 +73,7 @@ namespace UnityEngine
 			invokes.Clear();
 			Physics.Reset();
 			CurrentScene = name;
+			SceneLoads++;
 			building = true;
 			try { build(); }
 			finally { building = false; }
