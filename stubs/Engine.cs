@@ -89,7 +89,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.frameCount++;
 			RunStarts();
 			if (Time.timeScale > 0f)
 			{
@@ -314,8 +313,6 @@ namespace UnityEngine
 		{
 			invokes.Add(new InvokeEntry { target = target, method = method, due = Time.time + time, rate = rate, order = invokeOrder++ });
 		}
-
-		internal static void CancelInvokes(MonoBehaviour target) { invokes.RemoveAll(e => e.target == (Object)target); }
 
 		static void RunInvokes()
 		{

@@ -71,7 +71,6 @@ namespace UnityEngine
 		public static List<GUIRecord> Drawn { get; private set; } = new List<GUIRecord>();
 		/// <summary>Host side: the button with this text (or, with no text, this style name) is clicked on the next pass.</summary>
 		public static void Click(string textOrStyle) { click = textOrStyle; }
-		public static bool ClickPending => click != null;
 
 		internal static void BeginPass() { pass = new List<GUIRecord>(); matrix = Matrix4x4.identity; }
 		internal static void EndPass() { Drawn = pass; click = null; }

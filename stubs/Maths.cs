@@ -236,8 +236,6 @@ namespace UnityEngine
 			this[1, 0] * v.x + this[1, 1] * v.y + this[1, 2] * v.z,
 			this[2, 0] * v.x + this[2, 1] * v.y + this[2, 2] * v.z);
 
-		public Vector3 MultiplyPoint3x4(Vector3 p) => MultiplyVector(p) + new Vector3(this[0, 3], this[1, 3], this[2, 3]);
-
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
 			Matrix4x4 r = identity;
@@ -260,9 +258,6 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Floor(float f) => (float)Math.Floor(f);
-		public static float Abs(float f) => Math.Abs(f);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Max(float a, float b) => a > b ? a : b;
 	}
 
 	public static class Random

@@ -33,7 +33,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, position, rotation);
 
 		public static Object FindObjectOfType(Type type) => Engine.LiveComponents().FirstOrDefault(c => type.IsInstanceOfType(c) && c.gameObject.activeInHierarchy);
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	}
 
 	public sealed class GameObject : Object
@@ -126,8 +125,6 @@ namespace UnityEngine
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 		public void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
 		public void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
 	}
@@ -151,7 +148,6 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, 0f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvokes(this);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -196,8 +192,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -11,14 +11,12 @@ namespace UnityEngine
 		public Vector3 velocity = Vector3.zero;
 		/// <summary>Degrees per second about each axis.</summary>
 		public Vector3 angularVelocity = Vector3.zero;
-		public float mass = 1f;
-		public bool isKinematic;
 
 		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-		public Vector3 position { get => transform.position; set => transform.position = value; }
 
-		public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
-		public void AddTorque(Vector3 torque) { angularVelocity += torque / mass * Time.fixedDeltaTime; }
+		/// <summary>A unit mass: the force changes the velocity over one fixed step.</summary>
+		public void AddForce(Vector3 force) { velocity += force * Time.fixedDeltaTime; }
+		public void AddTorque(Vector3 torque) { angularVelocity += torque * Time.fixedDeltaTime; }
 
 		/// <summary>Pushes away from the explosion, weaker towards the radius; upwardsModifier lowers the centre for lift.</summary>
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
@@ -28,7 +26,7 @@ namespace UnityEngine
 			float dist = d.magnitude;
 			if (explosionRadius > 0f && dist > explosionRadius) return;
 			float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
-			velocity += (dist > 0f ? d / dist : Vector3.up) * explosionForce * falloff / mass;
+			velocity += (dist > 0f ? d / dist : Vector3.up) * explosionForce * falloff;
 		}
 	}
 
@@ -54,7 +52,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Collider collider { get; internal set; }
-		public Transform transform => gameObject.transform;
 	}
 
 	public static class Physics
@@ -70,7 +67,7 @@ namespace UnityEngine
 
 		internal static void Simulate(float dt)
 		{
-			foreach (Rigidbody rb in Engine.LiveComponents().OfType<Rigidbody>().Where(r => !r.isKinematic && r.gameObject.activeInHierarchy).ToList())
+			foreach (Rigidbody rb in Engine.LiveComponents().OfType<Rigidbody>().Where(r => r.gameObject.activeInHierarchy).ToList())
 			{
 				rb.transform.position += rb.velocity * dt;
 				if (rb.angularVelocity != Vector3.zero) rb.transform.rotation = Quaternion.Euler(rb.angularVelocity * dt) * rb.transform.rotation;

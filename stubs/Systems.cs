@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		/// <summary>0 freezes game time, timers and motion.</summary>
 		public static float timeScale { get; set; } = 1f;
-		public static int frameCount { get; internal set; }
 	}
 
 	public static class Screen
@@ -22,7 +21,7 @@ namespace UnityEngine
 		public static int height { get; set; } = 600;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, C, X, Z, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape, C, X, Z }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -38,7 +37,6 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), releasing = new HashSet<KeyCode>();
-		static readonly HashSet<string> buttonsDown = new HashSet<string>();
 		static readonly List<Touch> touchList = new List<Touch>();
 		static int nextFinger;
 
@@ -46,17 +44,16 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-		public static bool GetButtonDown(string buttonName) => buttonsDown.Contains(buttonName);
+		/// <summary>The host maps no virtual buttons.</summary>
+		public static bool GetButtonDown(string buttonName) => false;
 		/// <summary>Defaults to a phone lying flat, screen up.</summary>
 		public static Vector3 acceleration { get; set; } = new Vector3(0, 0, -1);
 		public static Touch[] touches => touchList.ToArray();
-		public static int touchCount => touchList.Count;
 
 		// Host side.
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 		/// <summary>The key is down for this frame and up on the next.</summary>
 		public static void PressKey(KeyCode key) { held.Add(key); down.Add(key); releasing.Add(key); }
-		public static void PressButton(string buttonName) { buttonsDown.Add(buttonName); }
 		public static int BeginTouch(Vector2 position)
 		{
 			touchList.Add(new Touch { fingerId = nextFinger, position = position, phase = TouchPhase.Began });
@@ -79,7 +76,6 @@ namespace UnityEngine
 			foreach (KeyCode k in releasing) { held.Remove(k); up.Add(k); }
 			releasing.Clear();
 			down.Clear();
-			buttonsDown.Clear();
 			touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < touchList.Count; i++)
 			{
@@ -94,10 +90,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int v) ? v : defaultValue;
 		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static bool HasKey(string key) => ints.ContainsKey(key);
 		public static void DeleteAll() { ints.Clear(); }
 		public static IEnumerable<KeyValuePair<string, int>> All => ints.OrderBy(p => p.Key);
 	}
@@ -168,17 +162,16 @@ namespace UnityEngine
 		public AudioClip(string name) { this.name = name; }
 	}
 
-	/// <summary>No sound is made; what was played last is kept.</summary>
+	/// <summary>No sound is made.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool isPlaying;
-		public static AudioClip LastPlayed { get; private set; }
 
-		public void Play() { isPlaying = true; LastPlayed = clip; }
-		public void PlayOneShot(AudioClip clip) { LastPlayed = clip; }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { LastPlayed = clip; }
+		public void Play() { isPlaying = true; }
+		public void PlayOneShot(AudioClip clip) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
 	public class AudioListener : Behaviour
