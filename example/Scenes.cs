@@ -370,8 +370,7 @@ public static class Scenes
 		/// <summary>A killable target; the caller makes it a prefab or a part.</summary>
 		public GameObject Target(string name, string tag, float radius, int hp, bool enemy)
 		{
-			GameObject g = Obj(name, null, typeof(Collider), typeof(DamageManager));
-			if (enemy) g.AddComponent<EnemyDead>();
+			GameObject g = enemy ? Obj(name, null, typeof(Collider), typeof(DamageManager), typeof(EnemyDead)) : Obj(name, null, typeof(Collider), typeof(DamageManager));
 			g.tag = tag;
 			g.GetComponent<Collider>().radius = radius;
 			DamageManager dm = g.GetComponent<DamageManager>();
@@ -379,7 +378,6 @@ public static class Scenes
 			dm.Effect = explosion;
 			// The level's own targets show a health bar and fall only to the player's shots.
 			dm.showhp = enemy && tag == "Enemy";
-			foreach (Component c in g.GetComponents<MonoBehaviour>()) Assets(c);
 			return g;
 		}
 
@@ -454,8 +452,9 @@ public static class Scenes
 		{
 			GameObject s = Obj("DeathStarSurface", null);
 			for (int i = 0; i < 5; i++) Part(tower, s, new Vector3(5300 + i * 100, -20, 700));
-			Spawner("SurfaceSpawner", "Enemy", enemies, slave, 4).transform.parent = s.transform;
-			s.transform.GetChild(s.transform.childCount - 1).localPosition = new Vector3(5500, 0, 1000);
+			Transform spawner = Spawner("SurfaceSpawner", "Enemy", enemies, slave, 4).transform;
+			spawner.parent = s.transform;
+			spawner.localPosition = new Vector3(5500, 0, 1000);
 			Trigger("Exit", "Exit", s.transform, 150).transform.localPosition = new Vector3(5500, 0, 1500);
 			return Engine.MakePrefab(s);
 		}

@@ -302,8 +302,7 @@ namespace UnityEngine
 			for (Type t = type; mi == null && t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 			{
 				MethodInfo[] all = t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				mi = all.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (withArg ? 1 : 0))
-					?? (withArg ? null : all.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == 1 && m.GetParameters()[0].IsOptional));
+				mi = all.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (withArg ? 1 : 0));
 			}
 			methods[(type, name, withArg)] = mi;
 			return mi;

@@ -82,7 +82,6 @@ namespace UnityEngine
 					Collider a = cols[i], b = cols[j];
 					if (!bodies[a] && !bodies[b]) continue;
 					if (a.transform.root == b.transform.root) continue;
-					if (!a || !b) continue;
 					bool overlap = (a.transform.position - b.transform.position).sqrMagnitude < (a.radius + b.radius) * (a.radius + b.radius);
 					bool was = touching.Contains((a.id, b.id));
 					bool trigger = a.isTrigger || b.isTrigger;

@@ -10,7 +10,6 @@ using Object = UnityEngine.Object;
 public class CombatTests
 {
 	static GameObject Player => Play.Named("X-wing");
-	static GameObject One(string name) => Engine.LiveObjects().First(g => g.name == name);
 	static int Count(string name) => Engine.LiveObjects().Count(g => g.name == name);
 	static DamageManager Dm(GameObject g) => g.GetComponent<DamageManager>();
 	static int Mode => Play.Find<GameUI>().Mode;
@@ -72,7 +71,7 @@ public class CombatTests
 		Level(1);
 		MenuStart.laser_style = style;
 		Play.Do("press But_Fire_P", "run 0.3");
-		Transform shot = One("Laser(Clone)").transform;
+		Transform shot = Play.Named("Laser(Clone)").transform;
 		GameObject old = shot.GetChild(0).gameObject, now = shot.GetChild(1).gameObject;
 		Assert.Equal(style == 0, old.activeSelf && old.GetComponent<Renderer>().enabled);
 		Assert.Equal(style == 1, now.activeSelf && now.GetComponent<TrailRenderer>().time == 0.25f);
@@ -166,7 +165,7 @@ public class CombatTests
 	public void ShootingBothShieldGeneratorsLetsTheReactorFall()
 	{
 		Level(20);
-		GameObject reactor = One("Solar reactor(Clone)"), ship = reactor.transform.parent.gameObject;
+		GameObject reactor = Play.Named("Solar reactor(Clone)"), ship = reactor.transform.parent.gameObject;
 		StarDestroy star = ship.GetComponent<StarDestroy>();
 		Aim(reactor, Above);
 		Play.Do("press But_Fire_P", "run 2");
@@ -216,12 +215,12 @@ public class CombatTests
 	public void ReactorKillOnATurbolaserLevelWinsOnceNoStarDestroyerIsLeft()
 	{
 		Level(11);
-		GameObject reactor = One("Solar reactor(Clone)");
+		GameObject reactor = Play.Named("Solar reactor(Clone)");
 		Dm(reactor).ApplyDamage(100000, Player);
 		Assert.True(reactor);
 		foreach (string s in new[] { "Deflector-Shield(Clone)", "Deflector-Shield(Clone)", "Solar reactor(Clone)" })
 		{
-			Dm(One(s)).ApplyDamage(100000, Player);
+			Dm(Play.Named(s)).ApplyDamage(100000, Player);
 			Play.Do("run 0.1");
 		}
 		Assert.Empty(GameObject.FindGameObjectsWithTag("BigShip"));
@@ -234,7 +233,7 @@ public class CombatTests
 	public void HittingTheExhaustHoleDestroysTheTrenchAndWins()
 	{
 		Level(29);
-		Dm(One("Hole(Clone)")).ApplyDamage(100000, Player);
+		Dm(Play.Named("Hole(Clone)")).ApplyDamage(100000, Player);
 		Play.Do("run 0.1");
 		Assert.Equal(0, Count("Trench(Clone)"));
 		Assert.True(GameUI.victory);
@@ -247,7 +246,7 @@ public class CombatTests
 	{
 		Level(1);
 		Dm(Player).HP = 300;
-		Dm(One("Tie Fighter(Clone)")).ApplyDamage(100000, byPlayer ? Player : One("X-Wing Flighter(Clone)"));
+		Dm(Play.Named("Tie Fighter(Clone)")).ApplyDamage(100000, byPlayer ? Player : Play.Named("X-Wing Flighter(Clone)"));
 		string shown = Play.Do("run 0.1", "show");
 		Assert.Equal(byPlayer ? 250 : 0, Play.Find<GameManager>().Score);
 		Assert.Equal(byPlayer ? 320 : 300, Dm(Player).HP);
@@ -261,7 +260,7 @@ public class CombatTests
 	public void CannonsShotByThePlayerComeBackAfterFiveSeconds(bool byPlayer)
 	{
 		Level(7);
-		GameObject cannon = One("Cannon(Clone)");
+		GameObject cannon = Play.Named("Cannon(Clone)");
 		Vector3 at = cannon.transform.position;
 		Dm(cannon).ApplyDamage(100000, byPlayer ? Player : null);
 		Play.Do("run 4.8");
@@ -355,7 +354,7 @@ public class CombatTests
 	public void PlayerBurnsBelowHalfAndDiesAtZero()
 	{
 		Level(1);
-		GameObject tie = One("Tie Fighter(Clone)");
+		GameObject tie = Play.Named("Tie Fighter(Clone)");
 		ParticleSystem fire = Player.GetComponentsInChildren<ParticleSystem>().First(p => p.name == "OnFire");
 		Dm(Player).ApplyDamage(190, tie);
 		Assert.False(fire.isPlaying);
@@ -380,7 +379,7 @@ public class CombatTests
 	public void FriendlyFireIsIgnoredByName(int lv, string target, string killer, bool hurt)
 	{
 		Level(lv);
-		DamageManager dm = Dm(One(target));
+		DamageManager dm = Dm(Play.Named(target));
 		int hp = dm.HP;
 		dm.ApplyDamage(10, killer == "X-wing" ? Player : new GameObject(killer));
 		Assert.Equal(hurt ? hp - 10 : hp, dm.HP);
@@ -397,7 +396,7 @@ public class CombatTests
 	{
 		Level(lv);
 		MenuStart.attack_start = attackStart;
-		GameObject g = One(name);
+		GameObject g = Play.Named(name);
 		if (lv == 14) g.transform.position = new Vector3(700, -150, -1004);
 		else Dm(g).ApplyDamage(100000, null);
 		Play.Do("run 0.1");
