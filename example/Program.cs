@@ -12,6 +12,10 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
+		// Progress and settings are kept in the user's settings folder, as a desktop build keeps them.
+		string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "space-flight-game");
+		Directory.CreateDirectory(folder);
+		PlayerPrefs.File = Path.Combine(folder, "playerprefs.txt");
 		Host.Start(args.Length > 0 ? args[0] : "mymenu");
 		string line;
 		while ((line = Console.ReadLine()) != null)

@@ -86,13 +86,33 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Kept for the life of the process.</summary>
+	/// <summary>Kept in the file that the host names, one "key value" a line, so they survive a restart; in memory when none is named.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		static string file;
+
+		/// <summary>Host side: naming a file loads the values kept in it; SetInt and DeleteAll write them back.</summary>
+		public static string File
+		{
+			get => file;
+			set
+			{
+				file = value;
+				ints.Clear();
+				if (file == null || !System.IO.File.Exists(file)) return;
+				foreach (string[] w in System.IO.File.ReadAllLines(file).Select(l => l.Split(' ')).Where(w => w.Length == 2))
+					if (int.TryParse(w[1], out int v)) ints[w[0]] = v;
+			}
+		}
+
 		public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int v) ? v : defaultValue;
-		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static void DeleteAll() { ints.Clear(); }
+		public static void SetInt(string key, int value) { ints[key] = value; Write(); }
+		public static void DeleteAll() { ints.Clear(); Write(); }
+		static void Write()
+		{
+			if (file != null) System.IO.File.WriteAllLines(file, ints.Select(p => p.Key + " " + p.Value));
+		}
 		public static IEnumerable<KeyValuePair<string, int>> All => ints.OrderBy(p => p.Key);
 	}
 

@@ -1,4 +1,5 @@
 // The menu, settings and upgrade screens, driven through the host as a player taps them.
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,7 +21,15 @@ public class MenuTests
 	[Fact]
 	public void MenuOpensWithSavedProgressAndEscapeQuits()
 	{
+		// Saved to a file, then loaded from it when the game starts again.
+		string file = Path.GetTempFileName();
+		PlayerPrefs.File = file;
 		Menu("game_score", 4321, "game_lv", 7, "pass_lv", 7, "fighter_type", 2, "diffcult", 0, "Effect_Volume", 5, "isctype1", 2);
+		PlayerPrefs.File = null;
+		PlayerPrefs.File = file;
+		Host.Start("mymenu");
+		PlayerPrefs.File = null;
+		File.Delete(file);
 		string shown = Play.Do("show");
 		Assert.Contains("ui GoldenText \"4321\"", shown);
 		Assert.Contains("ui AttackText \"Attack 7/40\"", shown);
