@@ -25,7 +25,6 @@ public class MenuTests
 		string file = Path.GetTempFileName();
 		PlayerPrefs.File = file;
 		Menu("game_score", 4321, "game_lv", 7, "pass_lv", 7, "fighter_type", 2, "diffcult", 0, "Effect_Volume", 5, "isctype1", 2);
-		PlayerPrefs.File = null;
 		PlayerPrefs.File = file;
 		Host.Start("mymenu");
 		PlayerPrefs.File = null;
