@@ -13,7 +13,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		// Progress and settings are kept in the user's settings folder, as a desktop build keeps them.
-		string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "space-flight-game");
+		string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "space-flight-game");
 		Directory.CreateDirectory(folder);
 		PlayerPrefs.File = Path.Combine(folder, "playerprefs.txt");
 		Host.Start(args.Length > 0 ? args[0] : "mymenu");
