@@ -293,7 +293,7 @@ public class CombatTests
 		string shown = "";
 		for (int i = 0; i < 100 && GameManager.game_pass_cnt > 0; i++)
 		{
-			GameObject tie = Engine.LiveObjects().FirstOrDefault(g => g.name == "Tie Fighter(Clone)");
+			GameObject tie = Play.Named("Tie Fighter(Clone)");
 			if (tie)
 			{
 				tie.transform.position = Player.transform.position + Player.transform.forward * 100;
