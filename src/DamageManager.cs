@@ -121,8 +121,8 @@ public class DamageManager : MonoBehaviour {
 	}
 
 	public void ApplyDamage (int damage,GameObject killer) {
-		// Drops hits once HP is below zero, so an overkill hit does not repeat the death handling.
-		if(HP < 0){
+		// Drops hits once HP is zero or below, so a later hit does not repeat the death handling.
+		if(HP <= 0){
 			return;
 		}
 		// The reactor ignores all damage until Shield_Gone clears is_shild.
@@ -255,13 +255,15 @@ public class DamageManager : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	
+	void Update () {
+		GUIDisplayTime -= Time.deltaTime;
+	}
+	
 	void OnGUI () {
 		if(GameUI.modestatic == 0){
 			//draw monster hp
 			if(showhp){
 				
-				// Decremented on every OnGUI call, which Unity may make more than once per frame.
-				GUIDisplayTime -= Time.deltaTime;
 				if(GUIDisplayTime < 0){
 					return;
 				}

@@ -786,8 +786,8 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void Reborn(GameObject newobj){
 		tempv3=newobj.transform.position;
-		// The repeat rate is 0, so Unity runs Regenrate once after 5 s instead of repeating it.
-		InvokeRepeating("Regenrate",5.0f,0.0f);
+		// Regenrate runs once, 5 s later.
+		Invoke("Regenrate",5.0f);
 	}
 	public void Regenrate(){
 		// This always respawns the cannon prefab picked for the current difficulty in Awake,

@@ -111,7 +111,7 @@ public class GameUI : MonoBehaviour {
 		game= (GameManager)FindObjectOfType(typeof(GameManager));
 		play= (PlayerController)FindObjectOfType(typeof(PlayerController));
 		flight= (FlightSystem)FindObjectOfType(typeof(FlightSystem));
-		weapon= play.GetComponent<WeaponController>();
+		if(play) weapon= play.GetComponent<WeaponController>();
 		// Find EasyJoystick script in the scene
 		mjoystick = (EasyJoystick)FindObjectOfType(typeof(EasyJoystick));
 		// Falls back to 1 if no fighter type matches, and its level picks the health bar width
@@ -215,9 +215,8 @@ public class GameUI : MonoBehaviour {
 		dialogh=(Screen.height/2)/3;
 		dialogy1=(Screen.height / 4) + dialogh;
 		dialogy2=dialogy1+dialogh;
-		// A repeat rate of 0 makes InvokeRepeating fire once, so the target hint hides after 3
-		// seconds.
-		InvokeRepeating("HideTarget", 3f, 0);
+		// The target hint hides once, after 3 seconds.
+		Invoke("HideTarget", 3f);
 		
 		
 		string myAdUnitId = "YOUR_AD_UNIT_ID";
@@ -383,8 +382,8 @@ public class GameUI : MonoBehaviour {
 				}
 				PlayerPrefs.SetInt("game_score", MenuStart.game_score);
 
-				// Repeat rate 0 makes this fire once, two seconds after the win.
-				InvokeRepeating("DelayWin", 2f, 0);
+				// This fires once, two seconds after the win.
+				Invoke("DelayWin", 2f);
 				
 			}
 		
@@ -696,8 +695,8 @@ public class GameUI : MonoBehaviour {
 	public void ShowHP(int hpAdd) {
 		HP_Add=hpAdd;
 		hp_add_flg=true;
-		// Repeat rate 0 makes this fire once, so the HP bonus text stays for 2 seconds.
-		InvokeRepeating("HideHP", 2, 0);
+		// This fires once, so the HP bonus text stays for 2 seconds.
+		Invoke("HideHP", 2);
 	}
 	void HideHP() {
 		hp_add_flg=false;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class LaserOld : MonoBehaviour {
 	
 	void Start () {
-		InvokeRepeating("Appear",0.05F,0);
+		Invoke("Appear",0.05F);
 	}
 	
 	/// <summary>

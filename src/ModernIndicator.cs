@@ -112,11 +112,11 @@ public class ModernIndicator : Indicator {	// class สำหรับสร้�
 						GUI.skin.label.fontSize = (int)(speed_h*0.4f);
 
 						float speed =  Mathf.Clamp(flight.gameObject.GetComponent<Rigidbody>().velocity.magnitude,0,MaxSpeed);
-						// The bar stops at 210; with MaxSpeed 1000 and speed_w 288, it is at most
-						// 60.48 wide. The label shows the unclamped speed.
+						// The bar stops at 210; with MaxSpeed 1000 and speed2_w 230.4, it is at most
+						// 48.384 wide. The label shows the unclamped speed.
 						if(speed >= 210)
 							speed = 210;
-						float per_speed = (speed*speed_w)/MaxSpeed;
+						float per_speed = (speed*speed2_w)/MaxSpeed;
 						GUI.DrawTexture (new Rect (speed_x, speed_y, speed_w, speed_h), gui_but);
 						GUI.DrawTexture (new Rect (speed2_x, speed2_y, per_speed, speed2_h), gui_speed);
 						GUI.Label(

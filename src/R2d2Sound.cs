@@ -7,7 +7,7 @@ public class R2d2Sound : MonoBehaviour {
 	public GameObject	thiscamera;
 
 	void Start () {
-		InvokeRepeating("R2D2Sound",5,0);
+		Invoke("R2D2Sound",5);
 	}
 	
 	void R2D2Sound () {
@@ -21,6 +21,6 @@ public class R2d2Sound : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot (sound_r2d2[Random.Range(0,sound_r2d2.Length)]);
 		
 		// Next chirp comes 7 to 14 seconds later.
-		InvokeRepeating("R2D2Sound",Random.Range(7,15),0);
+		Invoke("R2D2Sound",Random.Range(7,15));
 	}
 }

@@ -13,13 +13,14 @@ public class ShuttleMove : MonoBehaviour {
 	
 	void Update () {
 	
-		// Target z is -1000; once z passes -1005 the shuttle stops moving and the game ends.
+		// Target z is -1000; once z passes -1005 the shuttle stops moving and the game ends once.
 		if (transform.position.z > -1005)
 		{
 			GameManager GetSC = FindObjectOfType(typeof(GameManager)) as GameManager;
 			GetSC.GameOver();
 
 			Destroy (gameObject,5f);
+			enabled = false;
 		} 
 		else
 		{

@@ -147,7 +147,12 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, 0f);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
+		// As in Unity, a repeat rate too small to repeat is refused and nothing is scheduled.
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			if (repeatRate <= 0.00001f) { Debug.LogError("Invoke repeat rate has to be larger than 0.00001F"); return; }
+			Engine.AddInvoke(this, methodName, time, repeatRate);
+		}
 		public static void print(object message) => Debug.Log(message);
 	}
 

@@ -190,7 +190,7 @@ namespace UnityEngine
 		public bool isPlaying;
 
 		public void Play() { isPlaying = true; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip) { isPlaying = true; }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 

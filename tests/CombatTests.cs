@@ -252,6 +252,7 @@ public class CombatTests
 		Assert.Equal(byPlayer ? 320 : 300, Dm(Player).HP);
 		Assert.Equal(byPlayer, shown.Contains("\"HP+20\""));
 		Assert.Equal(byPlayer ? 4 : 5, GameManager.game_pass_cnt);
+		Assert.DoesNotContain("\"HP+20\"", Play.Do("run 2", "show"));
 	}
 
 	[Theory]

@@ -81,6 +81,8 @@ public class FlightTests
 		Assert.Equal((index, cam), (FlightView.indexCamera, Camera.main.name));
 		Play.Start("xflight");
 		Assert.Equal((0, cam.Substring(0, 1) + "CamF"), (FlightView.indexCamera, Camera.main.name));
+		Play.Do("run 5.1");
+		Assert.Equal(fighter == 0, Player.GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Theory]
