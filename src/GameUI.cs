@@ -465,7 +465,7 @@ public class GameUI : MonoBehaviour {
 				int HP_Value=Mathf.Clamp(play.GetComponent<DamageManager>().HP, 0, play.GetComponent<DamageManager>().HPmax);
 				float hp_wdnow=HP_Value * lifepw2 / play.GetComponent<DamageManager>().HPmax;
 				
-				float hp_ratio = (float)HP_Value/(float)play.GetComponent<DamageManager>().HPmax;
+				float hp_ratio = (float)HP_Value/play.GetComponent<DamageManager>().HPmax;
 				
 				GUI.DrawTexture(new Rect(lifepx, lifepy, lifepw, lifeph),gui_hpbot );
 				if(hp_ratio>0.45f) {

@@ -183,11 +183,11 @@ public class MenuStart : MonoBehaviour
 			pass_lv = maxlevel;
 		}
 		
-		instruction = GoldenText.GetComponent<Text>() as Text;
+		instruction = GoldenText.GetComponent<Text>();
 		instruction.text = "" + game_score;
 		// The instruction field is reused for a second label. Only the last assignment remains
 		// stored.
-		instruction = AttackText.GetComponent<Text>() as Text;
+		instruction = AttackText.GetComponent<Text>();
 		instruction.text = "Attack "+game_lv+"/"+maxlevel;
 
 		//	SelectWing
@@ -195,27 +195,27 @@ public class MenuStart : MonoBehaviour
 			// Every branch clears all five selection frames first, so only one fighter ever shows
 			// as selected.
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectYWing.GetComponent<Image> () as Image;
+			Image tmg = SelectYWing.GetComponent<Image> ();
 			tmg.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 2) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectAWing.GetComponent<Image> () as Image;
+			Image tmg = SelectAWing.GetComponent<Image> ();
 			tmg.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 3) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectBWing.GetComponent<Image> () as Image;
+			Image tmg = SelectBWing.GetComponent<Image> ();
 			tmg.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 4) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectFalcon.GetComponent<Image> () as Image;
+			Image tmg = SelectFalcon.GetComponent<Image> ();
 			tmg.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else { //	X-Wing
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectXWing.GetComponent<Image> () as Image;
+			Image tmg = SelectXWing.GetComponent<Image> ();
 			tmg.sprite = selecty;
 			ReDrawAllWing_Img ();
 		}
@@ -304,19 +304,19 @@ public class MenuStart : MonoBehaviour
 
 	private void	Show_DisselectAllWingImg()
 	{
-		Image tmg = SelectYWing.GetComponent<Image>() as Image;
+		Image tmg = SelectYWing.GetComponent<Image>();
 		tmg.sprite = selectn;
 		
-		tmg = SelectXWing.GetComponent<Image>() as Image;
+		tmg = SelectXWing.GetComponent<Image>();
 		tmg.sprite = selectn;
 		
-		tmg = SelectAWing.GetComponent<Image>() as Image;
+		tmg = SelectAWing.GetComponent<Image>();
 		tmg.sprite = selectn;
 		
-		tmg = SelectBWing.GetComponent<Image>() as Image;
+		tmg = SelectBWing.GetComponent<Image>();
 		tmg.sprite = selectn;
 		
-		tmg = SelectFalcon.GetComponent<Image>() as Image;
+		tmg = SelectFalcon.GetComponent<Image>();
 		tmg.sprite = selectn;
 	}
 
@@ -324,19 +324,19 @@ public class MenuStart : MonoBehaviour
 	{
 		Image xmg;
 	
-		xmg = YWingImg.GetComponent<Image>() as Image;
+		xmg = YWingImg.GetComponent<Image>();
 		xmg.sprite = ywingimg;
 		
-		xmg = XWingImg.GetComponent<Image>() as Image;
+		xmg = XWingImg.GetComponent<Image>();
 		xmg.sprite = xwingimg;
 		
-		xmg = AWingImg.GetComponent<Image>() as Image;
+		xmg = AWingImg.GetComponent<Image>();
 		xmg.sprite = awingimg;
 		
-		xmg = BWingImg.GetComponent<Image>() as Image;
+		xmg = BWingImg.GetComponent<Image>();
 		xmg.sprite = bwingimg;
 		
-		xmg = FalconImg.GetComponent<Image>() as Image;
+		xmg = FalconImg.GetComponent<Image>();
 		xmg.sprite = falconimg;		
 	}
 
@@ -360,7 +360,7 @@ public class MenuStart : MonoBehaviour
 		//	so next please show Millinueu Falcon
 		Show_DisselectAllWingImg ();
 		
-		Image tmg = SelectFalcon.GetComponent<Image>() as Image;
+		Image tmg = SelectFalcon.GetComponent<Image>();
 		tmg.sprite = selecty;
 		
 		ReDrawAllWing_Img ();
@@ -435,40 +435,40 @@ public class MenuStart : MonoBehaviour
 	{
 		Image xmg;
 		
-		xmg = EasyBut.GetComponent<Image>() as Image;
+		xmg = EasyBut.GetComponent<Image>();
 		xmg.sprite = unselectimg;
 		
-		xmg = NormalBut.GetComponent<Image>() as Image;
+		xmg = NormalBut.GetComponent<Image>();
 		xmg.sprite = unselectimg;
 		
-		xmg = HardBut.GetComponent<Image>() as Image;
+		xmg = HardBut.GetComponent<Image>();
 		xmg.sprite = unselectimg;
 		
-		xmg = SuperBut.GetComponent<Image>() as Image;
+		xmg = SuperBut.GetComponent<Image>();
 		xmg.sprite = unselectimg;
 		
 		if (diffcult == 0) 
 		{
 			temp_lv = pass0_lv;
-			xmg = EasyBut.GetComponent<Image>() as Image;
+			xmg = EasyBut.GetComponent<Image>();
 			xmg.sprite = selectimg;
 		} 
 		else if (diffcult == 2) 
 		{
 			temp_lv = pass2_lv;
-			xmg = HardBut.GetComponent<Image>() as Image;
+			xmg = HardBut.GetComponent<Image>();
 			xmg.sprite = selectimg;
 		} 
 		else if (diffcult == 3) 
 		{
 			temp_lv = pass3_lv;
-			xmg = SuperBut.GetComponent<Image>() as Image;
+			xmg = SuperBut.GetComponent<Image>();
 			xmg.sprite = selectimg;
 		} 
 		else 
 		{
 			temp_lv = pass_lv;
-			xmg = NormalBut.GetComponent<Image>() as Image;
+			xmg = NormalBut.GetComponent<Image>();
 			xmg.sprite = selectimg;
 		}
 		
@@ -511,8 +511,8 @@ public class MenuStart : MonoBehaviour
 	/// </summary>
 	public void	SetMissionText()
 	{
-		minstruction = MissionText.GetComponent<Text>() as Text;
-		Image xmg = MissionImg.GetComponent<Image>() as Image;
+		minstruction = MissionText.GetComponent<Text>();
+		Image xmg = MissionImg.GetComponent<Image>();
 		
 		switch (game_lv) 
 		{
@@ -748,7 +748,7 @@ public class MenuStart : MonoBehaviour
 		game_lv--;
 		if (game_lv < 1)
 			game_lv = maxlevel;
-		instruction = AttackText.GetComponent<Text>() as Text;
+		instruction = AttackText.GetComponent<Text>();
 		instruction.text = "Attack "+game_lv+"/"+maxlevel;
 		Draw_AttackLock();
 	}
@@ -759,7 +759,7 @@ public class MenuStart : MonoBehaviour
 		game_lv++;
 		if (game_lv > maxlevel)
 			game_lv = 1;
-		instruction = AttackText.GetComponent<Text>() as Text;
+		instruction = AttackText.GetComponent<Text>();
 		instruction.text = "Attack "+game_lv+"/"+maxlevel;
 		Draw_AttackLock();
 	}

@@ -222,10 +222,10 @@ public class SetupStart : MonoBehaviour
 		// Setting the slider value here can fire the slider's change handler if one is attached,
 		// so vSlider_Change may run during Start.
 		myslider = Slider.GetComponent<Slider>();
-		myslider.value = (float)MenuStart.control_sen;
+		myslider.value = MenuStart.control_sen;
 		
 		vslider = vSlider.GetComponent<Slider>();
-		vslider.value = (float)MenuStart.Effect_Volume;		
+		vslider.value = MenuStart.Effect_Volume;		
 	}
 	
 	/// <summary>

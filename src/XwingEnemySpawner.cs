@@ -45,7 +45,7 @@ public class XwingEnemySpawner : MonoBehaviour
 						    timetemp = Time.time;
 						    // The integer Random.Range excludes its upper bound, so with radius 10
 						    // each offset is from -10 to 9.
-						    GameObject newObject = (GameObject)Instantiate(EnemySlave,
+						    GameObject newObject = Instantiate(EnemySlave,
 							  transform.position + new Vector3(Random.Range(-radius,radius), Random.Range(-radius,radius), Random.Range(-radius,radius)), Quaternion.identity);
 						    newObject.tag = Tag;
 						    Enemy_Select();
@@ -66,17 +66,17 @@ public class XwingEnemySpawner : MonoBehaviour
 					if(close_to_bigship){
 					    // ship_position comes from the previous frame's scan of bases and big
 					    // ships.
-					    newObject = (GameObject)Instantiate(Objectman[indexSpawn],ship_position, Quaternion.identity);
+					    newObject = Instantiate(Objectman[indexSpawn],ship_position, Quaternion.identity);
 
 					}else{
 
 						if(GameManager.inTheDeathStar){
 							// The spawn point sits 100 to 149 units above the spawner, with x
 							// offset -5 to 4.
-							newObject = (GameObject)Instantiate(Objectman[indexSpawn],
+							newObject = Instantiate(Objectman[indexSpawn],
 							transform.position + new Vector3(Random.Range(-5,5),Random.Range(100,150), Random.Range(-radius,radius)), Quaternion.identity);
 						}else{
-							newObject = (GameObject)Instantiate(Objectman[indexSpawn],
+							newObject = Instantiate(Objectman[indexSpawn],
 							transform.position + new Vector3(Random.Range(-radius,radius), Random.Range(-radius,radius), Random.Range(-radius,radius)), Quaternion.identity);
 
 						}
