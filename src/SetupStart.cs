@@ -51,7 +51,7 @@ public class SetupStart : MonoBehaviour
 	void Start ()
 	{				
 		//Setup group
-		if (MenuStart.setting_mode == 0) {
+		if (MenuStart.setting_mode == MenuStart.MODE_SETTINGS) {
 
 			Setting_Group_Dsp (true);
 			Upgrade_Group_Dsp (false);			
@@ -277,7 +277,7 @@ public class SetupStart : MonoBehaviour
 	/// </summary>
 	void OnGUI ()
 	{
-		if (MenuStart.setting_mode == 1) {
+		if (MenuStart.setting_mode == MenuStart.MODE_UPGRADE) {
 			instruction = GoldenText.GetComponent<Text>();
 			instruction.text = "" + MenuStart.game_score;
 		}

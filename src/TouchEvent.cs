@@ -58,7 +58,7 @@ public class TouchEvent : MonoBehaviour
 		PlayerPrefs.SetInt ("game_lv", MenuStart.game_lv);
 		// SetupStart.Start reads setting_mode after the load to decide which group to show, so it
 		// must be set before LoadScene.
-		MenuStart.setting_mode = 0;
+		MenuStart.setting_mode = MenuStart.MODE_SETTINGS;
 		SceneManager.LoadScene("setupnew");		
 	}
 	
@@ -67,7 +67,7 @@ public class TouchEvent : MonoBehaviour
 		GetComponent<AudioSource>().PlayOneShot(sound_btn);
 		
 		PlayerPrefs.SetInt ("game_lv", MenuStart.game_lv);
-		MenuStart.setting_mode = 1;
+		MenuStart.setting_mode = MenuStart.MODE_UPGRADE;
 		SceneManager.LoadScene("setupnew");
 	}
 	
