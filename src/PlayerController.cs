@@ -19,7 +19,7 @@ public class PlayerController : MonoBehaviour
     // -- GUI -- //
     public bool Active = true;
     public GUISkin skin;
-    private GUIStyle ballsFont;
+    private GUIStyle demoFont;
     private PlayerController play;
     private WeaponController weapon;
     public GameObject S_Wep_But;
@@ -128,9 +128,9 @@ public class PlayerController : MonoBehaviour
         JetEffectControl(2);
 
         // Demo font setting
-        ballsFont = new GUIStyle();
-        ballsFont.fontSize = Screen.height / 10;
-        ballsFont.normal.textColor = Color.magenta;
+        demoFont = new GUIStyle();
+        demoFont.fontSize = Screen.height / 10;
+        demoFont.normal.textColor = Color.magenta;
 
         // -- Weapon Switch -- //
         // -- Weapon  -- //
@@ -176,8 +176,7 @@ public class PlayerController : MonoBehaviour
 
     Vector3 getAccelerometer(Vector3 accelerator)
     {
-        Vector3 accelerometer = calibrationMatrix.MultiplyVector(accelerator);
-        return accelerometer;
+        return calibrationMatrix.MultiplyVector(accelerator);
     }
 
     Vector3 wantedDeadZone = Vector3.zero;
