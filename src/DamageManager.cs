@@ -201,16 +201,16 @@ public class DamageManager : MonoBehaviour {
 			if(falcon){
 				if(MenuStart.attack_start){
 					if(MenuStart.game_lv==24 || MenuStart.game_lv==12){
-						GameManager gam = (GameManager)FindObjectOfType(typeof(GameManager));
-						if(gam){
-							gam.GameOver();
+						GameManager game = (GameManager)FindObjectOfType(typeof(GameManager));
+						if(game){
+							game.GameOver();
 						}
 					}
 				}
 			}else if(corveet || transport){
-				GameManager gam = (GameManager)FindObjectOfType(typeof(GameManager));
-				if(gam){
-					gam.GameOver();
+				GameManager game = (GameManager)FindObjectOfType(typeof(GameManager));
+				if(game){
+					game.GameOver();
 				}
 			}
 			
@@ -223,8 +223,8 @@ public class DamageManager : MonoBehaviour {
 	/// <summary>
 	/// Healing is capped at HPmax.
 	/// </summary>
-	public void AddHp (int hhp) {
-		HP = HP + hhp;
+	public void AddHp (int amount) {
+		HP = HP + amount;
 		if(HP > HPmax){
 			HP = HPmax;
 		}

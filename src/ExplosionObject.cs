@@ -24,19 +24,19 @@ public class ExplosionObject : MonoBehaviour {
 			// Integer ranges exclude the maximum, so offsets run from -1 to 0.9 on x and z and
 			// from -1 to 1.9 on y.
 			Vector3 rand = new Vector3(Random.Range(-10,10),Random.Range(-10,20),Random.Range(-10,10)) / 10;
-			var newMission =  Instantiate(Prefab,transform.position + rand,transform.rotation);
-			Destroy(newMission,LifeTimeObject);
+			var debris =  Instantiate(Prefab,transform.position + rand,transform.rotation);
+			Destroy(debris,LifeTimeObject);
 			float scale = Scale;
 			// A random scale runs from 1 to Scale minus 1; a scale of 0 or less keeps the prefab's
 			// own scale.
 			if(RandomScale){scale = Random.Range(1,Scale);}
 			if(scale > 0){
-				newMission.transform.localScale =  new Vector3(scale,scale,scale);
+				debris.transform.localScale =  new Vector3(scale,scale,scale);
 			}
 			
-			if(newMission.GetComponent<Rigidbody>()){
+			if(debris.GetComponent<Rigidbody>()){
 				Vector3 f = new Vector3(Random.Range(-Force.x,Force.x),Random.Range(-Force.y,Force.y),Random.Range(-Force.z,Force.z));
-				newMission.GetComponent<Rigidbody>().AddForce(f);
+				debris.GetComponent<Rigidbody>().AddForce(f);
 			}
 		}
 		}

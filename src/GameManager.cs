@@ -102,7 +102,7 @@ public class GameManager : MonoBehaviour {
 	/// and 34 turn this off.
 	/// </summary>
 	bool pre_tie_gen = true;  //是否預置TIE FIGHETER，通常放在機場那關
-	Vector3 tempv3;
+	Vector3 reborn_position;
 	/// <summary>
 	/// These static flags survive scene loads. Awake resets them before the level switch so a
 	/// previous level cannot leak its state.
@@ -780,19 +780,19 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The spawn position is copied now because newobj may be destroyed before the respawn runs 5 s
-	/// later. A second call before then overwrites tempv3, so both respawns land at the newer
-	/// position.
+	/// The spawn position is copied now because deadobj may be destroyed before the respawn runs 5 s
+	/// later. A second call before then overwrites reborn_position, so both respawns land at the
+	/// newer position.
 	/// </summary>
-	public void Reborn(GameObject newobj){
-		tempv3=newobj.transform.position;
+	public void Reborn(GameObject deadobj){
+		reborn_position=deadobj.transform.position;
 		// Regenrate runs once, 5 s later.
 		Invoke("Regenrate",5.0f);
 	}
 	public void Regenrate(){
 		// This always respawns the cannon prefab picked for the current difficulty in Awake,
 		// whatever object was passed to Reborn.
-		Instantiate(Canon, tempv3, Quaternion.identity);
+		Instantiate(Canon, reborn_position, Quaternion.identity);
 	}
 
 	/// <summary>

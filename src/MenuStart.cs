@@ -140,7 +140,7 @@ public class MenuStart : MonoBehaviour
 	/// Unlock limit for the current difficulty, filled in by DrawDiffcult. The selected mission can
 	/// be opened only when it is at most this value.
 	/// </summary>
-	private int temp_lv = 1;
+	private int unlocked_lv = 1;
 
 	void Start ()
 	{
@@ -195,32 +195,32 @@ public class MenuStart : MonoBehaviour
 			// Every branch clears all five selection frames first, so only one fighter ever shows
 			// as selected.
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectYWing.GetComponent<Image> ();
-			tmg.sprite = selecty;
+			Image img = SelectYWing.GetComponent<Image> ();
+			img.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 2) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectAWing.GetComponent<Image> ();
-			tmg.sprite = selecty;
+			Image img = SelectAWing.GetComponent<Image> ();
+			img.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 3) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectBWing.GetComponent<Image> ();
-			tmg.sprite = selecty;
+			Image img = SelectBWing.GetComponent<Image> ();
+			img.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else if (fighter_type == 4) {
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectFalcon.GetComponent<Image> ();
-			tmg.sprite = selecty;
+			Image img = SelectFalcon.GetComponent<Image> ();
+			img.sprite = selecty;
 			ReDrawAllWing_Img ();
 		} else { //	X-Wing
 			Show_DisselectAllWingImg ();
-			Image tmg = SelectXWing.GetComponent<Image> ();
-			tmg.sprite = selecty;
+			Image img = SelectXWing.GetComponent<Image> ();
+			img.sprite = selecty;
 			ReDrawAllWing_Img ();
 		}
 
-		// Order matters here. DrawDiffcult sets temp_lv and the lock images, and it must run
+		// Order matters here. DrawDiffcult sets unlocked_lv and the lock images, and it must run
 		// before any mission can be opened.
 		Setup_Effect_Vol ();
 		DrawDiffcult ();
@@ -254,36 +254,36 @@ public class MenuStart : MonoBehaviour
 	/// </summary>
 	public static void Setup_Effect_Vol()
 	{
-		float decx;
+		float volume;
 		
-		decx = 0.8f;
+		volume = 0.8f;
 		
 		switch (Effect_Volume) 
 		{
 		case 10:
-			decx = 1.0f; break;
+			volume = 1.0f; break;
 		case 9:
-			decx = 0.9f; break;
+			volume = 0.9f; break;
 		case 8:
-			decx = 0.8f; break;
+			volume = 0.8f; break;
 		case 7:
-			decx = 0.7f; break;
+			volume = 0.7f; break;
 		case 6:
-			decx = 0.5f; break;
+			volume = 0.5f; break;
 		case 5:
-			decx = 0.3f; break;
+			volume = 0.3f; break;
 		case 4:
-			decx = 0.2f; break;
+			volume = 0.2f; break;
 		case 3:
-			decx = 0.1f; break;
+			volume = 0.1f; break;
 		case 2:
-			decx = 0.02f; break;
+			volume = 0.02f; break;
 		case 1:
-			decx = 0.0f; break;
+			volume = 0.0f; break;
 			
 		}
 		
-		AudioListener.volume = decx;
+		AudioListener.volume = volume;
 
 	}
 
@@ -304,40 +304,40 @@ public class MenuStart : MonoBehaviour
 
 	private void	Show_DisselectAllWingImg()
 	{
-		Image tmg = SelectYWing.GetComponent<Image>();
-		tmg.sprite = selectn;
+		Image img = SelectYWing.GetComponent<Image>();
+		img.sprite = selectn;
 		
-		tmg = SelectXWing.GetComponent<Image>();
-		tmg.sprite = selectn;
+		img = SelectXWing.GetComponent<Image>();
+		img.sprite = selectn;
 		
-		tmg = SelectAWing.GetComponent<Image>();
-		tmg.sprite = selectn;
+		img = SelectAWing.GetComponent<Image>();
+		img.sprite = selectn;
 		
-		tmg = SelectBWing.GetComponent<Image>();
-		tmg.sprite = selectn;
+		img = SelectBWing.GetComponent<Image>();
+		img.sprite = selectn;
 		
-		tmg = SelectFalcon.GetComponent<Image>();
-		tmg.sprite = selectn;
+		img = SelectFalcon.GetComponent<Image>();
+		img.sprite = selectn;
 	}
 
 	private void	ReDrawAllWing_Img ()
 	{
-		Image xmg;
+		Image img;
 	
-		xmg = YWingImg.GetComponent<Image>();
-		xmg.sprite = ywingimg;
+		img = YWingImg.GetComponent<Image>();
+		img.sprite = ywingimg;
 		
-		xmg = XWingImg.GetComponent<Image>();
-		xmg.sprite = xwingimg;
+		img = XWingImg.GetComponent<Image>();
+		img.sprite = xwingimg;
 		
-		xmg = AWingImg.GetComponent<Image>();
-		xmg.sprite = awingimg;
+		img = AWingImg.GetComponent<Image>();
+		img.sprite = awingimg;
 		
-		xmg = BWingImg.GetComponent<Image>();
-		xmg.sprite = bwingimg;
+		img = BWingImg.GetComponent<Image>();
+		img.sprite = bwingimg;
 		
-		xmg = FalconImg.GetComponent<Image>();
-		xmg.sprite = falconimg;		
+		img = FalconImg.GetComponent<Image>();
+		img.sprite = falconimg;		
 	}
 
 	/// <summary>
@@ -360,8 +360,8 @@ public class MenuStart : MonoBehaviour
 		//	so next please show Millinueu Falcon
 		Show_DisselectAllWingImg ();
 		
-		Image tmg = SelectFalcon.GetComponent<Image>();
-		tmg.sprite = selecty;
+		Image img = SelectFalcon.GetComponent<Image>();
+		img.sprite = selecty;
 		
 		ReDrawAllWing_Img ();
 		
@@ -433,43 +433,43 @@ public class MenuStart : MonoBehaviour
 	/// </summary>
 	private void DrawDiffcult()
 	{
-		Image xmg;
+		Image img;
 		
-		xmg = EasyBut.GetComponent<Image>();
-		xmg.sprite = unselectimg;
+		img = EasyBut.GetComponent<Image>();
+		img.sprite = unselectimg;
 		
-		xmg = NormalBut.GetComponent<Image>();
-		xmg.sprite = unselectimg;
+		img = NormalBut.GetComponent<Image>();
+		img.sprite = unselectimg;
 		
-		xmg = HardBut.GetComponent<Image>();
-		xmg.sprite = unselectimg;
+		img = HardBut.GetComponent<Image>();
+		img.sprite = unselectimg;
 		
-		xmg = SuperBut.GetComponent<Image>();
-		xmg.sprite = unselectimg;
+		img = SuperBut.GetComponent<Image>();
+		img.sprite = unselectimg;
 		
 		if (diffcult == 0) 
 		{
-			temp_lv = pass0_lv;
-			xmg = EasyBut.GetComponent<Image>();
-			xmg.sprite = selectimg;
+			unlocked_lv = pass0_lv;
+			img = EasyBut.GetComponent<Image>();
+			img.sprite = selectimg;
 		} 
 		else if (diffcult == 2) 
 		{
-			temp_lv = pass2_lv;
-			xmg = HardBut.GetComponent<Image>();
-			xmg.sprite = selectimg;
+			unlocked_lv = pass2_lv;
+			img = HardBut.GetComponent<Image>();
+			img.sprite = selectimg;
 		} 
 		else if (diffcult == 3) 
 		{
-			temp_lv = pass3_lv;
-			xmg = SuperBut.GetComponent<Image>();
-			xmg.sprite = selectimg;
+			unlocked_lv = pass3_lv;
+			img = SuperBut.GetComponent<Image>();
+			img.sprite = selectimg;
 		} 
 		else 
 		{
-			temp_lv = pass_lv;
-			xmg = NormalBut.GetComponent<Image>();
-			xmg.sprite = selectimg;
+			unlocked_lv = pass_lv;
+			img = NormalBut.GetComponent<Image>();
+			img.sprite = selectimg;
 		}
 		
 		// Hard opens at pass_lv 29 or higher. For example, 28 keeps it locked and 29 opens it.
@@ -500,7 +500,7 @@ public class MenuStart : MonoBehaviour
 			SuperLockImg.SetActive (false);
 		}
 		
-		// temp_lv has just changed, so the attack lock must be refreshed with it.
+		// unlocked_lv has just changed, so the attack lock must be refreshed with it.
 		Draw_AttackLock();
 	}
 	
@@ -512,179 +512,179 @@ public class MenuStart : MonoBehaviour
 	public void	SetMissionText()
 	{
 		minstruction = MissionText.GetComponent<Text>();
-		Image xmg = MissionImg.GetComponent<Image>();
+		Image img = MissionImg.GetComponent<Image>();
 		
 		switch (game_lv) 
 		{
 		case 1:
 			minstruction.text = "Target: Destroy 5 Ties";
-			xmg.sprite = tie1;
+			img.sprite = tie1;
 			break;
 		case 2:
 			minstruction.text = "Target: Destroy 8 Ties";
-			xmg.sprite = tie1;
+			img.sprite = tie1;
 			break;
 		case 3:
 			minstruction.text = "Destroy Deflector-Shield Generator";
-			xmg.sprite = stard1;
+			img.sprite = stard1;
 			break;
 		case 4:
 			minstruction.text = "Help Frigate to destory at least 6 Ties";
-			xmg.sprite = frigate;
+			img.sprite = frigate;
 			break;
 		case 5:
 			minstruction.text = "Target: Shield Genetrator";
-			xmg.sprite = shieldg;
+			img.sprite = shieldg;
 			break;
 		case 6:
 			minstruction.text = "Target: Destroy 2 Turbolaser Turrets";
-			xmg.sprite = stard2;
+			img.sprite = stard2;
 			break;
 		case 7:
 			minstruction.text = "Target: Destroy 2 Space Cannons";
-			xmg.sprite = cannon;
+			img.sprite = cannon;
 			break;
 		case 8:
 			minstruction.text = "Help Frigate to destory at least 12 Ties";
-			xmg.sprite = frigate;
+			img.sprite = frigate;
 			break;
 		case 9:
 			minstruction.text = "Target: Destroy 4 Space Cannons";
-			xmg.sprite = cannon;
+			img.sprite = cannon;
 			break;
 		case 10:
 			minstruction.text = "Target: Destroy 8 Ties";
-			xmg.sprite = tie3;
+			img.sprite = tie3;
 			break;
 		case 11:
 			minstruction.text = "Target: Destroy 4 Turbolaser Turrets";
-			xmg.sprite = stard2;
+			img.sprite = stard2;
 			break;
 		case 12:
 			if(fighter_type == 4) {
 				minstruction.text = "Target: Destroy 5 Turbolaser Turrets";
-				xmg.sprite = stard2;
+				img.sprite = stard2;
 			} else {
 				minstruction.text = "Target: Rescue Millenium Falcon";
-				xmg.sprite = falcon;
+				img.sprite = falcon;
 			}
 			break;
 		case 13:
 			minstruction.text = "Target: Destroy 5 Space Cannons";
-			xmg.sprite = cannon;
+			img.sprite = cannon;
 			break;
 		case 14:
 			minstruction.text = "Stop Shuttle back to the Death Star ";
-			xmg.sprite = shuttle;
+			img.sprite = shuttle;
 			break;
 		case 15:
 			minstruction.text = "Help Frigate to destory at least 15 Ties";
-			xmg.sprite = tie3;
+			img.sprite = tie3;
 			break;
 		case 16:
 			minstruction.text = "Help Frigate to destory at least 20 Ties";
-			xmg.sprite = frigate;
+			img.sprite = frigate;
 			break;
 		case 17:
 			minstruction.text = "Target: Destroy 22 Ties";
-			xmg.sprite = tie3;
+			img.sprite = tie3;
 			break;
 		case 18:
 			minstruction.text = "Stop 2 Shuttles back to the Death Star ";
-			xmg.sprite = shuttle;
+			img.sprite = shuttle;
 			break;
 		case 19:
 			minstruction.text = "Target: Destroy 6 Turbolaser Turrets";
-			xmg.sprite = stard2;
+			img.sprite = stard2;
 			break;
 		case 20:
 			minstruction.text = "Target: Star Destroyer";
-			xmg.sprite = stard3;
+			img.sprite = stard3;
 			break;
 		case 21:
 			minstruction.text = "Target: Destroy 8 Space Cannons";
-			xmg.sprite = cannon;
+			img.sprite = cannon;
 			break;
 		case 22:
 			minstruction.text = "Stop 3 Shuttles back to the Death Star ";
-			xmg.sprite = shuttle;
+			img.sprite = shuttle;
 			break;
 		case 23:
 			minstruction.text = "Target: 2 Star Destroyer";
-			xmg.sprite = stard3;
+			img.sprite = stard3;
 			break;
 		case 24:
 			if(fighter_type == 4) {
 				minstruction.text = "Target: Destroy 7 Turbolaser Turrets";
-				xmg.sprite = stard2;
+				img.sprite = stard2;
 			} else {
 				minstruction.text = "Target: Rescue Millenium Falcon";
-				xmg.sprite = falcon;
+				img.sprite = falcon;
 			}
 			break;
 		case 25:
 			minstruction.text = "Target: Destroy 2 Shield Genetrator";
-			xmg.sprite = shieldg;
+			img.sprite = shieldg;
 			break;
 		case 26:
 			minstruction.text = "Target: Into Death Star and Destroy 15 Enemies";
-			xmg.sprite = deathstarimg;
+			img.sprite = deathstarimg;
 			break;	
 		case 27:
 			minstruction.text = "Target: Turbolaser Towers";
-			xmg.sprite = turbotowerimg;
+			img.sprite = turbotowerimg;
 			break;
 		case 28:
 			minstruction.text = "Time to face Vader \n Target: Vader's Tie";
-			xmg.sprite = tie3;
+			img.sprite = tie3;
 			break;
 		case 29:
 			minstruction.text = "Drop a bomb into the hole";
-			xmg.sprite = deathstarimg;
+			img.sprite = deathstarimg;
 			break;
 		case 30:
 			minstruction.text = "New Threat\n Target: Secret Dock";
-			xmg.sprite = tied;
+			img.sprite = tied;
 			break;
 		case 31:
 			minstruction.text = "Ace pilot\n Target: Tie Defender";
-			xmg.sprite = tied;
+			img.sprite = tied;
 			break;
 		case 32:
 			minstruction.text = "Stop Slave I into the planet";
-			xmg.sprite = slaveimg;
+			img.sprite = slaveimg;
 			break;
 		case 33:
 			minstruction.text = "Protect the docked Wings";
-			xmg.sprite = dockwingimg;
+			img.sprite = dockwingimg;
 			break;
 		case 34:
 			minstruction.text = "Ambush: Slave I";
-			xmg.sprite = slaveimg;
+			img.sprite = slaveimg;
 			break;
 		case 35:
 			minstruction.text = "Save our battleships\n Target: Star Destroyer";
-			xmg.sprite = corveetimg;
+			img.sprite = corveetimg;
 			break;
 		case 36:
 			minstruction.text = "Protect our transport";
-			xmg.sprite = transportimg;
+			img.sprite = transportimg;
 			break;
 		case 37:
 			minstruction.text = "Help Corvette destory 20 Ties";
-			xmg.sprite = corveetimg;
+			img.sprite = corveetimg;
 			break;
 		case 38:
 			minstruction.text = "Stop Slave I into the planet";
-			xmg.sprite = slaveimg;
+			img.sprite = slaveimg;
 			break;
 		case 39:
 			minstruction.text = "Destroy Turbolaser Towers\n Do not attack alone";
-			xmg.sprite = turbotowerimg;
+			img.sprite = turbotowerimg;
 			break;
 		case 40:
 			minstruction.text = "Target: Destroy 35 Ties";
-			xmg.sprite = tie3;
+			img.sprite = tie3;
 			break;
 		default:
 			minstruction.text = "Unknow";
@@ -731,9 +731,9 @@ public class MenuStart : MonoBehaviour
 
 	public void	Draw_AttackLock()
 	{
-		// Mission game_lv is playable when temp_lv is at least game_lv. For example, temp_lv 5
+		// Mission game_lv is playable when unlocked_lv is at least game_lv. For example, unlocked_lv 5
 		// unlocks missions 1 to 5 and shows the lock on 6.
-		if (temp_lv > game_lv-1) {
+		if (unlocked_lv > game_lv-1) {
 			AttackLock.SetActive (false);
 		} else {
 			AttackLock.SetActive (true);
@@ -770,7 +770,7 @@ public class MenuStart : MonoBehaviour
 	/// </summary>
 	public void	But_SelectMissionS()
 	{
-		if (temp_lv >= game_lv) {
+		if (unlocked_lv >= game_lv) {
 			mission.SetActive (true);
 			GetComponent<AudioSource>().PlayOneShot(sound_btn);
 			UpgradS.SetActive (false);

@@ -16,8 +16,8 @@ public class ShuttleMove : MonoBehaviour {
 		// Target z is -1000; once z passes -1005 the shuttle stops moving and the game ends once.
 		if (transform.position.z > -1005)
 		{
-			GameManager GetSC = FindObjectOfType(typeof(GameManager)) as GameManager;
-			GetSC.GameOver();
+			GameManager game = FindObjectOfType(typeof(GameManager)) as GameManager;
+			game.GameOver();
 
 			Destroy (gameObject,5f);
 			enabled = false;

@@ -207,8 +207,8 @@ public class TouchEvent : MonoBehaviour
 		
 		// Looks up StartGame by name on this same object; if that component is missing, the cast
 		// gives null and the next call throws.
-		StartGame startgame_js = (StartGame)GetComponent ("StartGame");
-		startgame_js.callmenu ("mymenu", "Loading....");
+		StartGame startgame = (StartGame)GetComponent ("StartGame");
+		startgame.callmenu ("mymenu", "Loading....");
 	}
 	
 	//p.s attch on slider	

@@ -14,14 +14,14 @@ public class XwingEnemySpawner : MonoBehaviour
 	public int radius = 10;
 	private float timetemp;
 	private int indexSpawn;
-	private GameObject[] Objectman;
+	private GameObject[] enemyPrefabs;
 	public bool close_to_bigship;
 	private Vector3 ship_position;
 	private bool updown = true;
 	void Start()
     {
-		// Objectman must be set before Enemy_Select, which reads its length.
-		Objectman = EnemyNormal;
+		// enemyPrefabs must be set before Enemy_Select, which reads its length.
+		enemyPrefabs = EnemyNormal;
 		Enemy_Select();
         	timetemp = Time.time;
 	}
@@ -66,17 +66,17 @@ public class XwingEnemySpawner : MonoBehaviour
 					if(close_to_bigship){
 					    // ship_position comes from the previous frame's scan of bases and big
 					    // ships.
-					    newObject = Instantiate(Objectman[indexSpawn],ship_position, Quaternion.identity);
+					    newObject = Instantiate(enemyPrefabs[indexSpawn],ship_position, Quaternion.identity);
 
 					}else{
 
 						if(GameManager.inTheDeathStar){
 							// The spawn point sits 100 to 149 units above the spawner, with x
 							// offset -5 to 4.
-							newObject = Instantiate(Objectman[indexSpawn],
+							newObject = Instantiate(enemyPrefabs[indexSpawn],
 							transform.position + new Vector3(Random.Range(-5,5),Random.Range(100,150), Random.Range(-radius,radius)), Quaternion.identity);
 						}else{
-							newObject = Instantiate(Objectman[indexSpawn],
+							newObject = Instantiate(enemyPrefabs[indexSpawn],
 							transform.position + new Vector3(Random.Range(-radius,radius), Random.Range(-radius,radius), Random.Range(-radius,radius)), Quaternion.identity);
 
 						}
@@ -159,9 +159,9 @@ public class XwingEnemySpawner : MonoBehaviour
 						indexSpawn = Random.Range(0,2);
 					}else{
 						if(MenuStart.game_lv >= MenuStart.maxlevel){
-							indexSpawn = Random.Range(1, Objectman.Length);
+							indexSpawn = Random.Range(1, enemyPrefabs.Length);
 						}else{
-							indexSpawn = Random.Range(1, Objectman.Length-1);
+							indexSpawn = Random.Range(1, enemyPrefabs.Length-1);
 						}
 						
 					}
