@@ -8,11 +8,11 @@ public class WeaponController : MonoBehaviour {
 	// Collects every WeaponLauncher on this object and its children; with none found, WeaponLists
 	// keeps its Inspector value.
 	if(transform.GetComponentsInChildren(typeof(WeaponLauncher)).Length > 0){
-			Component[] C = transform.GetComponentsInChildren(typeof(WeaponLauncher));
-			WeaponLists = new WeaponLauncher[C.Length];
+			Component[] components = transform.GetComponentsInChildren(typeof(WeaponLauncher));
+			WeaponLists = new WeaponLauncher[components.Length];
 			
-			for(int i = 0; i < C.Length; i++){
-				WeaponLists[i] = C[i].GetComponent<WeaponLauncher>();
+			for(int i = 0; i < components.Length; i++){
+				WeaponLists[i] = components[i].GetComponent<WeaponLauncher>();
 			}
 		}	
 	}
